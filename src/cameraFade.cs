@@ -1,0 +1,79 @@
+using UnityEngine;
+
+/// <summary>
+/// Covers the screen with a 1x1 texture in the overlay colour, drawn through OnGUI, and fades that
+/// colour toward a target.
+/// </summary>
+public class cameraFade : MonoBehaviour {
+	private Texture2D m_FadeTexture;
+	private GUIStyle m_BackgroundStyle= new GUIStyle();
+	public Color m_CurrentScreenOverlayColor = new Color(0.0f, 0.0f, 0.0f, 0.0f);
+	private Color m_TargetScreenOverlayColor= new Color(0.0f, 0.0f, 0.0f, 0.0f);
+	private Color m_DeltaColor= new Color(0.0f, 0.0f, 0.0f, 0.0f);
+	private int m_FadeGUIDepth = -1000;
+	public bool finishedFade = true;
+	private float deltaTime = 0.02f;
+	
+	private void Awake() {
+		m_FadeTexture = new Texture2D(1, 1);
+		m_BackgroundStyle.normal.background = m_FadeTexture;
+		SetScreenOverlayColor(m_CurrentScreenOverlayColor);
+	}
+	
+	private void OnGUI(){
+		if(m_CurrentScreenOverlayColor != m_TargetScreenOverlayColor){
+			// Only alpha decides when the fade ends: once the alpha gap is smaller than one step,
+			// every channel snaps to the target.
+			if(Mathf.Abs(m_CurrentScreenOverlayColor.a - m_TargetScreenOverlayColor.a) < Mathf.Abs(m_DeltaColor.a) * deltaTime){
+				m_CurrentScreenOverlayColor = m_TargetScreenOverlayColor;
+				SetScreenOverlayColor(m_CurrentScreenOverlayColor);
+				m_DeltaColor = new Color(0.0f, 0.0f, 0.0f, 0.0f);
+				finishedFade = true;
+			}
+			else{
+				SetScreenOverlayColor(m_CurrentScreenOverlayColor + m_DeltaColor * deltaTime);
+				finishedFade = false;
+			}
+		}
+		else{
+			finishedFade = true;
+		}
+
+		if(m_CurrentScreenOverlayColor.a > 0f){
+			GUI.depth = m_FadeGUIDepth;
+			// The rect starts 10 px off-screen so no edge of the screen shows through.
+			GUI.Label(new Rect(-10, -10, Screen.width + 10, Screen.height + 10), m_FadeTexture, m_BackgroundStyle);
+		}
+	}
+	
+	private void Update(){
+		if(Time.timeScale < 1f){
+			// Undoes a reduced time scale so fades keep real-time pace; at timeScale 0.5 the step
+			// doubles.
+			float temp = 1f / Time.timeScale;
+			deltaTime = temp * Time.deltaTime;
+		}else{
+			deltaTime =  Time.deltaTime;
+		}
+	}
+	
+	public void SetScreenOverlayColor(Color newScreenOverlayColor){
+		// finishedFade goes back to true on a later OnGUI pass once the colours match.
+		finishedFade = false;
+		m_CurrentScreenOverlayColor = newScreenOverlayColor;
+		m_FadeTexture.SetPixel(0, 0, m_CurrentScreenOverlayColor);
+		m_FadeTexture.Apply();
+	}
+
+	public void StartFade(Color newScreenOverlayColor, float fadeDuration) {
+		// A zero or negative duration applies the colour at once.
+		if(fadeDuration <= 0f){
+			SetScreenOverlayColor(newScreenOverlayColor);
+		}else{
+			finishedFade = false;
+			m_TargetScreenOverlayColor = newScreenOverlayColor;
+			// Change per second; fading alpha from 0 to 1 over 2 s gives 0.5 per second.
+			m_DeltaColor = (m_TargetScreenOverlayColor - m_CurrentScreenOverlayColor) / fadeDuration;
+		}
+	}
+}
