@@ -296,12 +296,12 @@ public class shipTemplate{
 			scoreValue=(float)(2500f);
 			wTemplate=new weaponTemplate(weaponPresets.heavy_ion_pulsar,forceNoExtraPower);
 			break;
-		// An unknown id still builds a ship named "debug". Its cost is never set, and setCostStr
-		// below reads cost.Length.
+		// An unknown id still builds a ship named "debug", with an empty cost.
 		default:
 			Debug.Log("Warning wrong sTemplate at: "+id.ToString());
 			sName="debug";
 			maxHp=1000f;
+			cost=new bodyResource[0];
 			break;
 		}
 		
