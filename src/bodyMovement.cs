@@ -36,9 +36,10 @@ public class bodyMovement : MonoBehaviour {
 	public void setDestination(GameObject go) {
 		//free the slot at the body it leaves
 		if (parentBody) {
+			shipInfo si = GetComponent<shipInfo>();
 			shipInfo[] docked = parentBody.GetComponent<bodyInfo>().bodyDockedShips;
 			for (int i = 0; i < docked.Length; i++) {
-				if (docked[i] == GetComponent<shipInfo>()) {
+				if (docked[i] == si) {
 					docked[i] = null;
 				}
 			}
