@@ -109,7 +109,6 @@ public class bomb : MonoBehaviour {
 					engageTime = 0.4f;
 					Instantiate(basePS, this.gameObject.transform.position, transform.rotation);
 					lAi.setExplosion(this.gameObject.transform.position,0.4f,avgDamage,false);
-					setActive(false, this.gameObject);
 					if (expSound) {
 						float dist;
 						Vector3 va = cam.transform.position;
@@ -124,6 +123,7 @@ public class bomb : MonoBehaviour {
 							expSound.Play();
 						}
 					}
+					setActive(false, this.gameObject);
 				}
 				else {
 					targetDir.Normalize();

@@ -22,9 +22,8 @@ public class cameraFade : MonoBehaviour {
 	
 	private void OnGUI(){
 		if(m_CurrentScreenOverlayColor != m_TargetScreenOverlayColor){
-			// Only alpha decides when the fade ends: once the alpha gap is smaller than one step,
-			// every channel snaps to the target.
-			if(Mathf.Abs(m_CurrentScreenOverlayColor.a - m_TargetScreenOverlayColor.a) < Mathf.Abs(m_DeltaColor.a) * deltaTime){
+			// Once the colour gap is smaller than one step, every channel snaps to the target.
+			if(Vector4.Distance(m_CurrentScreenOverlayColor, m_TargetScreenOverlayColor) < ((Vector4)m_DeltaColor).magnitude * deltaTime){
 				m_CurrentScreenOverlayColor = m_TargetScreenOverlayColor;
 				SetScreenOverlayColor(m_CurrentScreenOverlayColor);
 				m_DeltaColor = new Color(0.0f, 0.0f, 0.0f, 0.0f);
@@ -47,7 +46,10 @@ public class cameraFade : MonoBehaviour {
 	}
 	
 	private void Update(){
-		if(Time.timeScale < 1f){
+		if(Time.timeScale <= 0f){
+			// Paused: the scaled delta is 0, so the real frame time is used.
+			deltaTime = Time.unscaledDeltaTime;
+		}else if(Time.timeScale < 1f){
 			// Undoes a reduced time scale so fades keep real-time pace; at timeScale 0.5 the step
 			// doubles.
 			float temp = 1f / Time.timeScale;
@@ -68,6 +70,7 @@ public class cameraFade : MonoBehaviour {
 	public void StartFade(Color newScreenOverlayColor, float fadeDuration) {
 		// A zero or negative duration applies the colour at once.
 		if(fadeDuration <= 0f){
+			m_TargetScreenOverlayColor = newScreenOverlayColor;
 			SetScreenOverlayColor(newScreenOverlayColor);
 		}else{
 			finishedFade = false;

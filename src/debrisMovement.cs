@@ -64,6 +64,7 @@ public class debrisMovement : MonoBehaviour {
 					lAi.setExplosion(this.gameObject.transform.position,0.5f,expDamage,false);
 					lAi.bc.addFx_Ring(this.gameObject.transform.position, transform.rotation, Mathf.Clamp(0.25f * expDamage, 0.05f, 0.2f));
 					smashDebris();
+					return;
 				}
 			}
 
@@ -117,6 +118,7 @@ public class debrisMovement : MonoBehaviour {
 						}
 						else {
 							smashDebris();
+							return;
 						}
 						
 						//attraction to planets handled here
@@ -151,6 +153,7 @@ public class debrisMovement : MonoBehaviour {
 									}
 
 									smashDebris();
+									return;
 								}
 							}
 						}

@@ -33,10 +33,13 @@ public class fxTests : testScene {
 	[Fact]
 	public void fadeOfZeroSecondsIsAtOnce() {
 		cameraFade f = fade();
+		f.StartFade(new Color(1, 0, 0, 1), 1f);
+		run(0.5f, 0.1f);
 		f.StartFade(new Color(0, 0, 1, 1), 0f);
 		Assert.Equal(new Color(0, 0, 1, 1), f.m_CurrentScreenOverlayColor);
-		Host.Step(0.1f);
+		run(0.3f, 0.1f);
 		Assert.Equal(new Color(0, 0, 1, 1), shown());
+		Assert.True(f.finishedFade);
 	}
 
 	[Fact]
@@ -46,6 +49,10 @@ public class fxTests : testScene {
 		Time.timeScale = 0.5f;
 		run(0.5f, 0.1f);
 		Assert.Equal(0.5f, f.m_CurrentScreenOverlayColor.a, 3);
+		// paused
+		Time.timeScale = 0f;
+		run(0.3f, 0.1f);
+		Assert.Equal(0.8f, f.m_CurrentScreenOverlayColor.a, 3);
 	}
 
 	[Fact]

@@ -44,12 +44,12 @@ public class levelTests : testScene {
 		Assert.False(b.isActive);
 		Assert.Equal(3f, b.damageDone);
 		Assert.Equal(0.4f, b.engageTime);
-		Assert.NotNull(GameObject.Find("fxExplosionRing(Clone)"));
+		Vector3 blast = GameObject.Find("fxExplosionRing(Clone)").transform.position;
 		Assert.True(lAi.getExplosionForce(b.targetPos + new Vector3(2, 0, 0)).x > 0.1f);
-		// squared xy distance from the camera to the bomb, back at its starting point: 25
+		// the volume falls off with the squared xy distance from the camera to where the bomb exploded
 		AudioSource sound = b.GetComponent<AudioSource>();
 		Assert.True(sound.isPlaying);
-		Assert.Equal(0.875f * 0.875f, sound.volume, 4);
+		Assert.Equal(Mathf.Pow(1f - ((blast.x - 3) * (blast.x - 3) + (blast.y - 4) * (blast.y - 4)) / 200f, 2), sound.volume, 4);
 
 		b.levelUp(0.5f, 0.25f);
 		Assert.Equal(3f, b.avgDamage);

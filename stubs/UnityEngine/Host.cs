@@ -16,6 +16,7 @@ namespace UnityEngine {
 
 		public static void Step(float seconds) {
 			Time.deltaTime = seconds * Time.timeScale;
+			Time.unscaledDeltaTime = seconds;
 			drawn.Clear();
 			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
 			foreach (GameObject go in scene) {

@@ -39,6 +39,16 @@ namespace UnityEngine {
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 	}
 
+	public struct Vector4 {
+		public float x, y, z, w;
+
+		public float magnitude { get { return Mathf.Sqrt(x * x + y * y + z * z + w * w); } }
+
+		public static float Distance(Vector4 a, Vector4 b) {
+			return new Vector4 { x = a.x - b.x, y = a.y - b.y, z = a.z - b.z, w = a.w - b.w }.magnitude;
+		}
+	}
+
 	public struct Quaternion {
 		public float x, y, z, w;
 
@@ -88,6 +98,7 @@ namespace UnityEngine {
 		public static Color operator -(Color x, Color y) { return new Color(x.r - y.r, x.g - y.g, x.b - y.b, x.a - y.a); }
 		public static Color operator *(Color x, float d) { return new Color(x.r * d, x.g * d, x.b * d, x.a * d); }
 		public static Color operator /(Color x, float d) { return new Color(x.r / d, x.g / d, x.b / d, x.a / d); }
+		public static implicit operator Vector4(Color c) { return new Vector4 { x = c.r, y = c.g, z = c.b, w = c.a }; }
 		public static bool operator ==(Color x, Color y) { return x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a; }
 		public static bool operator !=(Color x, Color y) { return !(x == y); }
 		public override bool Equals(object o) { return o is Color c && this == c; }
