@@ -38,7 +38,7 @@ public class shipTemplate{
 		// 6.46. Id 10 gives 2*sqrt(33) = 11.49.
 		shipBuildTime=2f * Mathf.Sqrt(3f*(id+1f));
 		// Default speed for cases that do not set their own; only the nuclear bomb keeps it.
-		shipSpeed=(float)(.12f);
+		shipSpeed=.12f;
 		isDiscovered=false;
 		// Only ships with a cargo array set a nonzero size. The others leave cargo null and size
 		// 0.
@@ -54,8 +54,8 @@ public class shipTemplate{
 			// followed by its amount.
 			cost[0]=new bodyResource(0,30f);
 			cost[1]=new bodyResource(2,10f);
-			shipSpeed=(float)(.29);
-			scoreValue=(float)(5f);
+			shipSpeed=.29f;
+			scoreValue=5f;
 			shipBuildTime+=3f;
 			wTemplate=new weaponTemplate(weaponPresets.light_rockets,forceNoExtraPower);
 			break;
@@ -70,8 +70,8 @@ public class shipTemplate{
 			cost[2]=new bodyResource(2,25f);
 			shipBuildTime+=10f;
 			
-			shipSpeed=(float)(.19);
-			scoreValue=(float)(50f);
+			shipSpeed=.19f;
+			scoreValue=50f;
 			wTemplate=new weaponTemplate(weaponPresets.heavy_rockets,forceNoExtraPower);
 			break;
 		case 2:
@@ -83,7 +83,7 @@ public class shipTemplate{
 			cost[0]=new bodyResource(0,300f);
 			cost[1]=new bodyResource(2,300f);
 			cost[2]=new bodyResource(3,350f);
-			scoreValue=(float)(90f);
+			scoreValue=90f;
 			shipBuildTime+=5f;
 			// Cargo starts empty, with one slot for each of the resource indices 0 to 3.
 			cargo=new bodyResource[4];
@@ -92,19 +92,19 @@ public class shipTemplate{
 			cargo[2]=new bodyResource(2,0f);
 			cargo[3]=new bodyResource(3,0f);
 			cargoSize=200;
-			shipSpeed=(float)(.3);
+			shipSpeed=.3f;
 			break;
 		case 3:
 			sName="Laser ship";
 			maxHp=32f;
 			iconTex=(Texture)Resources.Load("icon_sh_ls",typeof(Texture));
 			meshName="sh_ls_pref";
-			shipSpeed=(float)(.32);
+			shipSpeed=.32f;
 			cost=new bodyResource[3];
 			cost[0]=new bodyResource(0,50f);
 			cost[1]=new bodyResource(1,500f);
 			cost[2]=new bodyResource(2,300f);
-			scoreValue=(float)(500f);
+			scoreValue=500f;
 			shipBuildTime+=10f;
 			wTemplate=new weaponTemplate(weaponPresets.light_laser,forceNoExtraPower);
 			
@@ -127,9 +127,9 @@ public class shipTemplate{
 			cargo[2]=new bodyResource(2,0f);
 			cargo[3]=new bodyResource(3,0f);
 			
-			scoreValue=(float)(150f);
+			scoreValue=150f;
 			cargoSize=20000;
-			shipSpeed=(float)(.25);
+			shipSpeed=.25f;
 			break;
 		case 5:
 			sName="Nuclear bomb";
@@ -141,7 +141,7 @@ public class shipTemplate{
 			cost[1]=new bodyResource(1,50f);
 			cost[2]=new bodyResource(2,250f);
 			cost[3]=new bodyResource(3,650f);
-			scoreValue=(float)(400f);
+			scoreValue=400f;
 			shipBuildTime+=15f;
 			break;
 		case 6:
@@ -153,8 +153,8 @@ public class shipTemplate{
 			cost[0]=new bodyResource(0,200f);
 			cost[1]=new bodyResource(1,200f);
 			cost[2]=new bodyResource(2,80f);
-			scoreValue=(float)(150f);
-			shipSpeed=(float)(1f);
+			scoreValue=150f;
+			shipSpeed=1f;
 			break;
 		case 7:
 			sName="Module carrier";
@@ -167,14 +167,14 @@ public class shipTemplate{
 			cost[2]=new bodyResource(2,300f);
 			cost[3]=new bodyResource(3,50f);
 			
-			shipSpeed=(float)(.3);
+			shipSpeed=.3f;
 			cargo=new bodyResource[4];
 			cargo[0]=new bodyResource(0,0f);
 			cargo[1]=new bodyResource(1,0f);
 			cargo[2]=new bodyResource(2,0f);
 			cargo[3]=new bodyResource(3,0f);
 			cargoSize=3000;
-			scoreValue=(float)(900f);
+			scoreValue=900f;
 			shipBuildTime+=5f;
 			wTemplate=new weaponTemplate(weaponPresets.light_rockets,forceNoExtraPower);
 			
@@ -189,8 +189,8 @@ public class shipTemplate{
 			cost[1]=new bodyResource(1,600f);
 			cost[2]=new bodyResource(2,200f);
 			cost[3]=new bodyResource(3,800f);
-			shipSpeed=(float)(.19);
-			scoreValue=(float)(900f);
+			shipSpeed=.19f;
+			scoreValue=900f;
 			wTemplate=new weaponTemplate(weaponPresets.light_ion_pulsar,forceNoExtraPower);
 			break;
 		case 9:
@@ -203,8 +203,8 @@ public class shipTemplate{
 			cost[1]=new bodyResource(1,600f);
 			cost[2]=new bodyResource(2,200f);
 			cost[3]=new bodyResource(3,800f);
-			shipSpeed=(float)(.14);
-			scoreValue=(float)(2500f);
+			shipSpeed=.14f;
+			scoreValue=2500f;
 			wTemplate=new weaponTemplate(weaponPresets.heavy_ion_pulsar,forceNoExtraPower);
 			break;
 		case 10:
@@ -220,9 +220,9 @@ public class shipTemplate{
 			cost[2]=new bodyResource(2,2000f);
 			cost[3]=new bodyResource(3,12000f);
 			
-			shipSpeed=(float)(.11);
+			shipSpeed=.11f;
 			wTemplate=new weaponTemplate(weaponPresets.destroyer_bomb,forceNoExtraPower);
-			scoreValue=(float)(4500f);
+			scoreValue=4500f;
 			break;
 		case 11:
 			sName="Light rocket squadron";
@@ -232,8 +232,8 @@ public class shipTemplate{
 			cost=new bodyResource[2];
 			cost[0]=new bodyResource(0,30f);
 			cost[1]=new bodyResource(2,10f);
-			shipSpeed=(float)(.29);
-			scoreValue=(float)(25f);
+			shipSpeed=.29f;
+			scoreValue=25f;
 			shipBuildTime+=15f;
 			
 			wTemplate=new weaponTemplate(weaponPresets.sq_light_rockets,forceNoExtraPower);
@@ -249,8 +249,8 @@ public class shipTemplate{
 			cost[2]=new bodyResource(2,25f);
 			shipBuildTime+=10f;
 			
-			shipSpeed=(float)(.19);
-			scoreValue=(float)(250f);
+			shipSpeed=.19f;
+			scoreValue=250f;
 			wTemplate=new weaponTemplate(weaponPresets.sq_heavy_rockets,forceNoExtraPower);
 			break;
 		case 13:
@@ -258,12 +258,12 @@ public class shipTemplate{
 			maxHp=160f;
 			iconTex=(Texture)Resources.Load("icon_sq_sh_ls",typeof(Texture));
 			meshName="sq_sh_ls_pref";
-			shipSpeed=(float)(.32);
+			shipSpeed=.32f;
 			cost=new bodyResource[3];
 			cost[0]=new bodyResource(0,50f);
 			cost[1]=new bodyResource(1,500f);
 			cost[2]=new bodyResource(2,300f);
-			scoreValue=(float)(2500f);
+			scoreValue=2500f;
 			shipBuildTime+=10f;
 			wTemplate=new weaponTemplate(weaponPresets.sq_heavy_laser,forceNoExtraPower);
 			
@@ -278,8 +278,8 @@ public class shipTemplate{
 			cost[1]=new bodyResource(1,600f);
 			cost[2]=new bodyResource(2,200f);
 			cost[3]=new bodyResource(3,800f);
-			shipSpeed=(float)(.19);
-			scoreValue=(float)(900f);
+			shipSpeed=.19f;
+			scoreValue=900f;
 			wTemplate=new weaponTemplate(weaponPresets.light_ion_pulsar,forceNoExtraPower);
 			break;
 		case 15:
@@ -292,8 +292,8 @@ public class shipTemplate{
 			cost[1]=new bodyResource(1,600f);
 			cost[2]=new bodyResource(2,200f);
 			cost[3]=new bodyResource(3,800f);
-			shipSpeed=(float)(.14);
-			scoreValue=(float)(2500f);
+			shipSpeed=.14f;
+			scoreValue=2500f;
 			wTemplate=new weaponTemplate(weaponPresets.heavy_ion_pulsar,forceNoExtraPower);
 			break;
 		// An unknown id still builds a ship named "debug", with an empty cost.
