@@ -110,12 +110,10 @@ public class bomb : MonoBehaviour {
 					Instantiate(basePS, this.gameObject.transform.position, transform.rotation);
 					lAi.setExplosion(this.gameObject.transform.position,0.4f,avgDamage,false);
 					if (expSound) {
-						float dist;
-						Vector3 va = cam.transform.position;
 						// Volume falls off with squared xy distance to the camera: at 100, dist is
 						// 0.5, so volume is 0.25. Beyond about 137 (11.7 units) the volume drops
 						// below 0.1 and no sound plays.
-						dist = Mathf.Pow(Mathf.Abs(va.x - gameObject.transform.position.x),2) + Mathf.Pow(Mathf.Abs(cam.transform.position.y - gameObject.transform.position.y),2);
+						float dist = Mathf.Pow(Mathf.Abs(cam.transform.position.x - gameObject.transform.position.x),2) + Mathf.Pow(Mathf.Abs(cam.transform.position.y - gameObject.transform.position.y),2);
 						dist /= 200f;
 						dist = Mathf.Pow(Mathf.Clamp(1f-dist,0f,1f),2);
 						if (dist > 0.1f) {

@@ -52,8 +52,7 @@ public class cameraFade : MonoBehaviour {
 		}else if(Time.timeScale < 1f){
 			// Undoes a reduced time scale so fades keep real-time pace; at timeScale 0.5 the step
 			// doubles.
-			float temp = 1f / Time.timeScale;
-			deltaTime = temp * Time.deltaTime;
+			deltaTime = 1f / Time.timeScale * Time.deltaTime;
 		}else{
 			deltaTime =  Time.deltaTime;
 		}
