@@ -146,9 +146,9 @@ public class debrisMovement : MonoBehaviour {
 										bi.transferResources(gameObject.GetComponent<bodyInfo>().bResources, Random.Range(0.01f,0.05f));
 									}
 									
-									for (int erf = 0; erf < bi.bTiles.Length; erf++) {
-										if (bi.bTiles[erf].baseB && bi.bTiles[erf].baseB.stInfo) {
-											bi.bTiles[erf].baseB.stInfo.addDamage(Random.Range(0.006f * fakeMass, 0.02f * fakeMass), gameObject.transform.position);
+									for (int j = 0; j < bi.bTiles.Length; j++) {
+										if (bi.bTiles[j].baseB && bi.bTiles[j].baseB.stInfo) {
+											bi.bTiles[j].baseB.stInfo.addDamage(Random.Range(0.006f * fakeMass, 0.02f * fakeMass), gameObject.transform.position);
 										}
 									}
 

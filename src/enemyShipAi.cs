@@ -72,9 +72,9 @@ public class enemyShipAi : MonoBehaviour {
 					// Each random move adds 2 to aggro, so after three moves the ship heads for
 					// the first planet owned by 1, then aggro drops by 1.
 					if (aggro > 5) {
-						for (int ibi = 0; ibi < allBodies.Length; ibi++) {
-							if (allBodies[ibi] != null && allBodies[ibi].GetComponent<bodyInfo>().bodyOwner == 1 && allBodies[ibi].GetInstanceID() != bMovement.parentBody.GetInstanceID()) {
-								bMovement.setDestination(allBodies[ibi]);
+						for (int i = 0; i < allBodies.Length; i++) {
+							if (allBodies[i] != null && allBodies[i].GetComponent<bodyInfo>().bodyOwner == 1 && allBodies[i].GetInstanceID() != bMovement.parentBody.GetInstanceID()) {
+								bMovement.setDestination(allBodies[i]);
 								break;
 							}
 						}

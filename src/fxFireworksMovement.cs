@@ -2,7 +2,7 @@ using UnityEngine;
 
 //handles fireworks end bursts
 public class fxFireworksMovement : MonoBehaviour {
-	private Vector3 targetGO;
+	private Vector3 targetPos;
 	public Vector3 startingPos;
 	private Vector3 targetDir;
 	private Vector3 currVelDir;
@@ -25,7 +25,7 @@ public class fxFireworksMovement : MonoBehaviour {
 		float temp = Random.Range(3.5f,7f);
 
 		// The end point is 3.5 to 7 units from the world origin, not from the start.
-		targetGO = temp * targetDir;
+		targetPos = temp * targetDir;
 	
 		bPoints = new Vector3[4];
 		
@@ -40,8 +40,8 @@ public class fxFireworksMovement : MonoBehaviour {
 		
 		t = 0f;
 		
-		Vector3 fwdVect = targetGO - startingPos;
-		Vector3 fwdDir = targetGO - startingPos;
+		Vector3 fwdVect = targetPos - startingPos;
+		Vector3 fwdDir = targetPos - startingPos;
 		fwdDir.Normalize();
 		
 		// A signed random vector perpendicular to the path in the xy plane. The two control points
@@ -51,7 +51,7 @@ public class fxFireworksMovement : MonoBehaviour {
 		bPoints[0] = startingPos;
 		bPoints[1] = startingPos + Random.Range(0.1f,0.3f) * fwdVect + Random.Range(0.5f,1f) * discVect;
 		bPoints[2] = startingPos + Random.Range(0.4f,0.7f) * fwdVect - Random.Range(2f,5f) * discVect;
-		bPoints[3] = targetGO;
+		bPoints[3] = targetPos;
 
 	}
 
