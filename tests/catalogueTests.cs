@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J1 ship catalogue, J2 weapon presets
+// the ship catalogue and the weapon presets
 public class catalogueTests : testScene {
 
 	[Fact]

@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// J6 camera fade, J7 fireworks, J8 scrolling texture
+// camera fade, fireworks and scrolling texture
 public class fxTests : testScene {
 
 	static cameraFade fade() {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J3 bomb, J4 debris, and the level's explosions, resources and buildings
+// bomb, debris and the level's explosions, resources and buildings
 public class levelTests : testScene {
 
 	static bomb newBomb(levelAi lAi, bool frozen) {

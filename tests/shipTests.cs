@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// J5 enemy ship AI, with the ships' movement and the bodies' deploys
+// enemy ship AI, with the ships' movement and the bodies' deploys
 public class shipTests : testScene {
 
 	static enemyShipAi enemy(shipInfo si, float avgActionTime) {
